@@ -172,7 +172,9 @@ namespace DordeNo {
 		void pictureSetupPosition_Paint(object sender, PaintEventArgs e)
 		{
 			base.OnPaint(e);
-			e.Graphics.DrawRectangle(new System.Drawing.Pen(System.Drawing.Color.Gold, 4), (int)Math.Floor((decimal)(this.sX / 53)*52), (int)Math.Floor((decimal)this.sY / 53)*52, 52, 52);				
+			using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Gold, 4)) {
+				e.Graphics.DrawRectangle(pen, (int)Math.Floor((decimal)(this.sX / 53)*53), (int)Math.Floor((decimal)this.sY / 53)*53, 52, 52);
+			}
 		}
 		void SetupPosition_FormClosed(object sender, FormClosedEventArgs e)
 		{
