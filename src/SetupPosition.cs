@@ -166,14 +166,14 @@ namespace DordeNo {
 			this.sY = e.Y;
 			// Palette cells are 53 pixels square; the code is row+1 plus column*10, so a click at
 			// X=60, Y=120 gives 3 + 10 = 13.
-			curFigure = (int) Math.Floor((decimal)e.Y / 53)+1 + (int)Math.Floor((decimal)e.X / 53) * 10;
+			curFigure = e.Y / 53 + 1 + e.X / 53 * 10;
 			Refresh();
 		}
 		void pictureSetupPosition_Paint(object sender, PaintEventArgs e)
 		{
 			base.OnPaint(e);
 			using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Gold, 4)) {
-				e.Graphics.DrawRectangle(pen, (int)Math.Floor((decimal)(this.sX / 53)*53), (int)Math.Floor((decimal)this.sY / 53)*53, 52, 52);
+				e.Graphics.DrawRectangle(pen, this.sX / 53 * 53, this.sY / 53 * 53, 52, 52);
 			}
 		}
 		void SetupPosition_FormClosed(object sender, FormClosedEventArgs e)
